@@ -34,6 +34,7 @@ namespace Patinho
             CarregaRecords();
             ControlaGridVisivel();
 
+            txtNome.TextChanged -= new TextChangedEventHandler(txtNome_TextChanged);
             txtNome.TextChanged += new TextChangedEventHandler(txtNome_TextChanged);
 
             
