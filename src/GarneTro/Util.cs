@@ -10,8 +10,7 @@ namespace GarneTro
         /// </summary>
         public static Int32 SorteiaNumero(Int32 min, Int32 max)
         {
-            Random rnd = Random.Shared;
-            return rnd.Next(min, max);
+            return Random.Shared.Next(min, max);
         }
     }
 }
