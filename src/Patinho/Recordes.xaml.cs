@@ -137,7 +137,7 @@ namespace Patinho
 
         }
 
-        private void btnEnviar_Tap(object sender, GestureEventArgs e)
+        private void btnSalvar_Tap(object sender, GestureEventArgs e)
         {
             // The flag is cleared first so that the ControlaGridVisivel call at the end switches
             // back to the ranking grid.
